@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ButtonAudio : MonoBehaviour {
+	public void PlaySound() {
+		// Requires an AudioSource on the same GameObject.
+		GetComponent<AudioSource> ().Play ();
+	}
+}
