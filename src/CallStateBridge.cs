@@ -14,9 +14,7 @@ public class CallStateBridge : MonoBehaviour {
 
 		AndroidJNI.AttachCurrentThread();
 		jc = new AndroidJavaClass("com.dallenor.muteplugins.CallStatusBridge");
-		// The plugin calls OnCallStateChanged, which does not match the method name
-		// OnCallStateChange.
-		jc.CallStatic ("setCallBack", gameObject.name, "OnCallStateChanged");
+		jc.CallStatic ("setCallBack", gameObject.name, "OnCallStateChange");
 
 	}
 	

@@ -30,6 +30,7 @@ public class InternetCheckerArgs : System.EventArgs
 public class InternetChecker : MonoBehaviour {
 
 	public float timeOutDuration = 5.0f;
+	public string address = "8.8.8.8";
 	public delegate void InternetCheckerStatusHandler (object sender, InternetCheckerArgs e);
 	public event InternetCheckerStatusHandler OnInternetCheckerStatus;
 
@@ -48,7 +49,7 @@ public class InternetChecker : MonoBehaviour {
 	{
 		float startTime = Time.timeSinceLevelLoad;
 		// Only completion is tested, so any finished ping counts as available.
-		Ping ping = new Ping("8.8.8.8");
+		Ping ping = new Ping(address);
 
 		while (true) {
 

@@ -31,7 +31,7 @@ public class Navigation : MonoBehaviour {
 
 	private bool CheckIfLevelEnable(int index)
 	{
-		if(CategoryManager.Instance().levelCategory[index].unlocked == 0 && PlayerPrefs.GetFloat("gold") > CategoryManager.Instance().levelCategory[index].pointsToUnlocked)
+		if(CategoryManager.Instance().levelCategory[index].unlocked == 0 && PlayerPrefs.GetFloat("gold") >= CategoryManager.Instance().levelCategory[index].pointsToUnlocked)
 		{			
 			CategoryManager.Instance().unlockPopUp.SetActive(true);
 			CategoryManager.Instance().pointToUnlock.text = CategoryManager.Instance().levelCategory[index].pointsToUnlocked.ToString();

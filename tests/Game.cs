@@ -1,0 +1,76 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Loader;
+
+/// <summary>
+/// One run of the example host, as a fresh start of the app: the game, the stand-ins and the host
+/// are loaded anew into their own context, with their own stored progress.
+/// </summary>
+public sealed class Game : IDisposable {
+	readonly Context context = new Context ();
+	readonly StringWriter output = new StringWriter ();
+	public readonly StringWriter Log = new StringWriter ();
+	public readonly string Prefs;
+
+	public Game (string prefs = null) {
+		Prefs = prefs ?? Path.Combine (Path.GetTempPath (), "wordwheel-" + Guid.NewGuid ().ToString ("N") + ".json");
+		context.LoadFromAssemblyPath (Path.Combine (AppContext.BaseDirectory, "example.dll"));
+		Call ("Host", "Open", Prefs, output, Log);
+	}
+
+	public Game Start (string language = "EN") {
+		Call ("Host", "Boot", language);
+		return this;
+	}
+
+	/// <summary>
+	/// Runs host commands; returns what they printed.
+	/// </summary>
+	public string Do (params string[] lines) {
+		output.GetStringBuilder ().Clear ();
+		foreach (string line in lines) {
+			Call ("Host", "Do", line);
+		}
+		return output.ToString ();
+	}
+
+	public string Show () {
+		return Do ("show");
+	}
+
+	Type Find (string type) {
+		return context.Assemblies.Select (a => a.GetType (type)).First (t => t != null);
+	}
+
+	public object Call (string type, string method, params object[] args) {
+		return Find (type).GetMethod (method, args.Select (a => a.GetType ()).ToArray ()).Invoke (null, args);
+	}
+
+	public object Get (string type, string field) {
+		return Find (type).GetField (field).GetValue (null);
+	}
+
+	public void Set (string type, string field, object value) {
+		Find (type).GetField (field).SetValue (null, value);
+	}
+
+	public void Pref (string key, object value) {
+		Call ("UnityEngine.PlayerPrefs", value is int ? "SetInt" : value is float ? "SetFloat" : "SetString", key, value);
+	}
+
+	public void Dispose () {
+		context.Unload ();
+	}
+
+	class Context : AssemblyLoadContext {
+		public Context () : base (true) {
+		}
+
+		protected override Assembly Load (AssemblyName name) {
+			string path = Path.Combine (AppContext.BaseDirectory, name.Name + ".dll");
+			return name.Name is "example" or "WordWheel" or "Stubs" ? LoadFromAssemblyPath (path) : null;
+		}
+	}
+}
