@@ -13,6 +13,7 @@ using com.dallenor.muteplugins;
 
 public static class Host {
 	static TextWriter output;
+	static bool paused;
 
 	public static int Main (string[] args) {
 		string prefs = Environment.GetEnvironmentVariable ("WORDWHEEL_PREFS")
@@ -42,7 +43,8 @@ public static class Host {
 	}
 
 	static void Frames (int count) {
-		for (int i = 0; i < count && !UnityHost.quit; i++) {
+		// A paused Android app runs no frames until it regains focus.
+		for (int i = 0; i < count && !UnityHost.quit && !paused; i++) {
 			UnityHost.Frame ();
 		}
 	}
@@ -88,7 +90,7 @@ public static class Host {
 			CallStatusBridge.SetCallStatus (int.Parse (rest));
 			break;
 		case "pause":
-			bool pause = rest == "1";
+			bool pause = paused = rest == "1";
 			foreach (MonoBehaviour mb in UnityHost.FindAll<MonoBehaviour> ()) {
 				UnityHost.Call (mb, "OnApplicationPause", pause, true);
 			}
@@ -164,6 +166,7 @@ public static class Host {
 		output.WriteLine ("scene: " + Application.loadedLevelName);
 		List<string> clickable = new List<string> ();
 		List<string> panels = new List<string> ();
+		List<string> sprites = new List<string> ();
 		foreach (GameObject go in UnityHost.FindAll<Transform> ().Select (t => t.gameObject).Where (go => go.activeInHierarchy)) {
 			if (CreateTiles.spawnedText.Contains (go)) {
 				continue;
@@ -179,6 +182,10 @@ public static class Host {
 			if (input != null) {
 				output.WriteLine ("  " + go.name + " (input): " + input.text);
 			}
+			Sprite sprite = go.GetComponent<Image> () != null ? go.GetComponent<Image> ().sprite : go.GetComponent<SpriteRenderer> () != null ? go.GetComponent<SpriteRenderer> ().sprite : null;
+			if (sprite != null) {
+				sprites.Add (go.name + "=" + sprite.name);
+			}
 			Button button = go.GetComponent<Button> ();
 			Collider2D collider = go.GetComponent<Collider2D> ();
 			bool touchable = collider != null && collider.enabled && UnityHost.FindAll<MonoBehaviour> ().Any (mb => mb.gameObject == go && mb.GetType ().GetMethod ("OnMouseDown", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null);
@@ -192,13 +199,17 @@ public static class Host {
 		if (Application.loadedLevelName == "wheeloffortune") {
 			output.WriteLine ("board: " + Board ());
 		}
+		output.WriteLine ("sprites: " + string.Join (", ", sprites));
 		output.WriteLine ("clickable: " + string.Join (", ", clickable));
 		output.WriteLine ("open: " + string.Join (", ", panels));
 		foreach (AndroidRateUsPopUp dialog in AndroidRateUsPopUp.open) {
 			output.WriteLine ("dialog: " + dialog.title + " - " + dialog.message);
 		}
 		output.WriteLine ("ads: banner " + (BannerView.visible ? "shown" : "hidden") + "; interstitials shown: " + Ad.shown.Count);
-		output.WriteLine ("activity indicator: " + (Handheld.activityIndicator ? "on" : "off"));
+		output.WriteLine ("activity indicator: " + (Handheld.activityIndicator ? "on" : "off") + "; time scale: " + Time.timeScale
+			+ "; audio " + (AudioListener.pause ? "paused" : "playing") + ", volume " + AudioListener.volume
+			+ ", listener " + (Camera.main != null && Camera.main.GetComponent<AudioListener> ().enabled ? "on" : "off"));
+		output.WriteLine ("analytics: " + GoogleAnalyticsV3.screens.LastOrDefault ());
 		output.WriteLine ("gold: " + PlayerPrefs.GetFloat ("gold", 0).ToString ("n0") + ", shields: " + PlayerPrefs.GetInt ("shield", 0));
 	}
 

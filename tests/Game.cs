@@ -60,6 +60,21 @@ public sealed class Game : IDisposable {
 		Call ("UnityEngine.PlayerPrefs", value is int ? "SetInt" : value is float ? "SetFloat" : "SetString", key, value);
 	}
 
+	/// <summary>
+	/// Stored progress of a guest who has chosen an avatar and a name, with today's daily bonus
+	/// taken or not.
+	/// </summary>
+	public Game Returning (bool bonusTaken = true) {
+		Pref ("AAID", "guest-1");
+		Pref ("name", "Ali");
+		Pref ("playerAvatar", "F01");
+		if (bonusTaken) {
+			Pref ("DailyBonusSpinned", 1);
+			Pref ("sysTime", DateTime.Now.ToString ());
+		}
+		return this;
+	}
+
 	public void Dispose () {
 		context.Unload ();
 	}

@@ -7,5 +7,6 @@ public class StartTests {
 		string shown = game.Show ();
 		Assert.Contains ("scene: mainmenu", shown);
 		Assert.Contains ("clickable: PassPlay, Increase, Decrease, Exit, FacebookButton", shown);
+		Assert.Equal ("YOUR_GAMETHRIVE_APP_ID", game.Get ("GameThrive", "appId"));
 	}
 }
