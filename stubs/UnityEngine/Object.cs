@@ -226,6 +226,7 @@ namespace UnityEngine {
 		internal IEnumerator routine;
 		internal MonoBehaviour owner;
 		internal object waitingFor;
+		internal int frame;
 		internal bool done;
 	}
 

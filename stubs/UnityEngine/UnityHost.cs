@@ -19,7 +19,14 @@ namespace UnityEngine {
 		static bool building;
 		static List<Object> toDestroy = new List<Object> ();
 		static List<Coroutine> routines = new List<Coroutine> ();
-		static List<KeyValuePair<float, Action>> timers = new List<KeyValuePair<float, Action>> ();
+		static List<Timer> timers = new List<Timer> ();
+		static int frameCount;
+
+		class Timer {
+			public float at;
+			public int frame;
+			public Action action;
+		}
 		static string pendingLevel;
 		static AsyncOperation pendingAsync;
 
@@ -65,9 +72,9 @@ namespace UnityEngine {
 					Call (mb, "Update", null, false);
 				}
 			}
-			foreach (KeyValuePair<float, Action> timer in timers.ToArray ()) {
-				if (timer.Key <= Time.time && timers.Remove (timer)) {
-					Guard (timer.Value);
+			foreach (Timer timer in timers.ToArray ()) {
+				if ((timer.at < 0 ? timer.frame < frameCount : timer.at <= Time.time) && timers.Remove (timer)) {
+					Guard (timer.action);
 				}
 			}
 			Resume (false);
@@ -76,6 +83,7 @@ namespace UnityEngine {
 				DestroyNow (obj);
 			}
 			toDestroy.Clear ();
+			frameCount++;
 			if (pendingLevel != null) {
 				string level = pendingLevel;
 				AsyncOperation async = pendingAsync;
@@ -126,10 +134,11 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// Runs action after delay seconds of scaled time; a zero delay waits for the next frame.
+		/// Runs action after delay seconds of scaled time; a zero delay means the next frame, even
+		/// while time is stopped.
 		/// </summary>
 		public static void Later (float delay, Action action) {
-			timers.Add (new KeyValuePair<float, Action> (Time.time + Math.Max (delay, 1e-6f), action));
+			timers.Add (new Timer { at = delay > 0 ? Time.time + delay : -1, frame = frameCount, action = action });
 		}
 
 		internal static void Schedule (MonoBehaviour mb, string methodName, float delay) {
@@ -153,6 +162,7 @@ namespace UnityEngine {
 			bool more = false;
 			Guard (() => more = co.routine.MoveNext ());
 			co.done = !more;
+			co.frame = frameCount;
 			co.waitingFor = more ? co.routine.Current : null;
 			if (co.waitingFor is WaitForSeconds wait) {
 				wait.until = Time.time + wait.seconds;
@@ -167,7 +177,7 @@ namespace UnityEngine {
 				}
 				object w = co.waitingFor;
 				bool ready = endOfFrame ? w is WaitForEndOfFrame
-					: w == null || (w is WaitForSeconds s && s.until <= Time.time) || (w is AsyncOperation a && a.isDone) || (w is Coroutine c && c.done);
+					: (w == null && co.frame < frameCount) || (w is WaitForSeconds s && s.until <= Time.time) || (w is AsyncOperation a && a.isDone) || (w is Coroutine c && c.done);
 				if (ready) {
 					Step (co);
 					if (co.done) {
