@@ -75,6 +75,53 @@ public sealed class Game : IDisposable {
 		return this;
 	}
 
+	/// <summary>
+	/// Starts a round of the category from the category screen, past its first revealed letter.
+	/// </summary>
+	public Game Play (string category = "Kedah") {
+		Do ("click " + category, "wait 1");
+		return this;
+	}
+
+	public string Word {
+		get { return (string)Get ("CreateTiles", "word_to_solve"); }
+	}
+
+	/// <summary>
+	/// The board as one string, the phrase's letters in order: shown in capitals, hidden as _.
+	/// </summary>
+	public string Board () {
+		string line = Show ().Split ('\n').First (l => l.StartsWith ("board: "));
+		return line.Substring (7).Replace (" / ", "").Replace (" ", "");
+	}
+
+	/// <summary>
+	/// A consonant of the phrase that is still hidden, or one the phrase does not have.
+	/// </summary>
+	public string Consonant (bool inPhrase) {
+		string board = Board ();
+		string word = Word;
+		return "bcdfghjklmnpqrstvwxyz".Select (c => c.ToString ()).First (c => inPhrase
+			? Enumerable.Range (0, word.Length).Any (i => board [i] == '_' && char.ToLower (word [i]).ToString () == c)
+			: !word.ToLower ().Contains (c));
+	}
+
+	/// <summary>
+	/// In solve mode, types the letters of the hidden tiles in order.
+	/// </summary>
+	public void TypeHidden () {
+		string board = Board ();
+		for (int i = 0; i < board.Length; i++) {
+			if (board [i] == '_') {
+				Do ("click " + char.ToLower (Word [i]));
+			}
+		}
+	}
+
+	public static string Line (string shown, string name) {
+		return shown.Split ('\n').First (l => l.StartsWith ("  " + name + ": ")).Substring (name.Length + 4);
+	}
+
 	public void Dispose () {
 		context.Unload ();
 	}

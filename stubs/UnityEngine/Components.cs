@@ -130,19 +130,25 @@ namespace UnityEngine {
 
 	/// <summary>
 	/// A real echo through System.Net.NetworkInformation.Ping, sent only to a loopback address; any
-	/// other address gets no answer, as on a machine with no other network.
+	/// other address gets no answer, as on a machine with no other network. The answer counts from
+	/// the next frame on, as an echo takes time.
 	/// </summary>
 	public class Ping {
-		public bool isDone;
+		bool answered;
+		int frame = UnityHost.frameCount;
 
 		public Ping (string address) {
 			if (IPAddress.TryParse (address, out IPAddress ip) && IPAddress.IsLoopback (ip)) {
 				try {
-					isDone = new System.Net.NetworkInformation.Ping ().Send (ip, 1000).Status == System.Net.NetworkInformation.IPStatus.Success;
+					answered = new System.Net.NetworkInformation.Ping ().Send (ip, 1000).Status == System.Net.NetworkInformation.IPStatus.Success;
 				} catch (Exception e) {
 					Debug.Log ("Ping failed: " + e.Message);
 				}
 			}
+		}
+
+		public bool isDone {
+			get { return answered && UnityHost.frameCount > frame; }
 		}
 	}
 

@@ -20,7 +20,7 @@ namespace UnityEngine {
 		static List<Object> toDestroy = new List<Object> ();
 		static List<Coroutine> routines = new List<Coroutine> ();
 		static List<Timer> timers = new List<Timer> ();
-		static int frameCount;
+		internal static int frameCount;
 
 		class Timer {
 			public float at;
