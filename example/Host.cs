@@ -167,6 +167,7 @@ public static class Host {
 		List<string> clickable = new List<string> ();
 		List<string> panels = new List<string> ();
 		List<string> sprites = new List<string> ();
+		List<string> off = new List<string> ();
 		foreach (GameObject go in UnityHost.FindAll<Transform> ().Select (t => t.gameObject).Where (go => go.activeInHierarchy)) {
 			if (CreateTiles.spawnedText.Contains (go)) {
 				continue;
@@ -191,6 +192,8 @@ public static class Host {
 			bool touchable = collider != null && collider.enabled && UnityHost.FindAll<MonoBehaviour> ().Any (mb => mb.gameObject == go && mb.GetType ().GetMethod ("OnMouseDown", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null);
 			if ((button != null && button.interactable) || touchable) {
 				clickable.Add (go.name);
+			} else if (button != null) {
+				off.Add (go.name);
 			}
 			if (go.name.EndsWith ("Panel") || go.name.EndsWith ("PopUp") || go.name.EndsWith ("Dialog")) {
 				panels.Add (go.name);
@@ -201,6 +204,9 @@ public static class Host {
 		}
 		output.WriteLine ("sprites: " + string.Join (", ", sprites));
 		output.WriteLine ("clickable: " + string.Join (", ", clickable));
+		if (off.Count > 0) {
+			output.WriteLine ("not interactable: " + string.Join (", ", off));
+		}
 		output.WriteLine ("open: " + string.Join (", ", panels));
 		foreach (AndroidRateUsPopUp dialog in AndroidRateUsPopUp.open) {
 			output.WriteLine ("dialog: " + dialog.title + " - " + dialog.message);

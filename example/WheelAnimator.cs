@@ -23,6 +23,7 @@ public class WheelAnimator : MonoBehaviour {
 		case "Move":
 			if (animator.GetBool ("Back")) {
 				if (animator.GetBool ("Jackpot")) {
+					Debug.Log ("Jackpot animation");
 					gameObject.SendMessage ("ResetJackpot");
 				}
 				animator.state = "MoveBack";

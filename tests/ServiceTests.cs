@@ -36,8 +36,10 @@ public class ServiceTests {
 		checker.address = "no-network.invalid";
 		game.Do ("click Spin", "land part12c", "click BuyShield", "wait 4");
 		Assert.Equal ("shield", inventory.action);
+		Assert.Contains ("activity indicator: on", game.Show ());
 		string shown = game.Do ("wait 2", "show");
 		Assert.Contains ("NoNetworkPanel", shown);
+		Assert.Contains ("activity indicator: off", shown);
 		Assert.Equal ("", inventory.action);
 	}
 
@@ -110,6 +112,9 @@ public class ServiceTests {
 			string shown = game.Do ("click Spin", "land part05", "show");
 			Assert.Contains ("Message: Selamat! Anda mendapatkan $600! pilih konsonan.", shown);
 			Assert.Contains ("analytics: com.drabera. - GameScene", shown);
+		}
+		using (Game game = new Game ().Start ("IN")) {
+			Assert.Equal ("", game.Get ("GameThrive", "appId"));
 		}
 		using (Game game = new Game ().Returning ().Start ("BM").Play ()) {
 			string shown = game.Do ("click Spin", "land part05", "show");

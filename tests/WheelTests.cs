@@ -83,6 +83,14 @@ public class WheelTests {
 	}
 
 	[Fact]
+	public void JackpotAnimationPlaysOnlyTheFirstTimeInARound () {
+		using Game game = Round ();
+		game.Do ("click Spin", "land part12b", "wait 30", "land part12b");
+		Assert.Contains ("open: LosePanel", game.Show ());
+		Assert.Single (game.Log.ToString ().Split ('\n'), line => line == "Jackpot animation");
+	}
+
+	[Fact]
 	public void BonusShieldIsWonWithARightConsonant () {
 		using Game game = Round (category: "Sabah");
 		Assert.Contains ("Message: Congratulations! You spinned Bonus Shield! Pick a consonant.", game.Do ("click Spin", "land part07", "show"));
