@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using AACSharp;
 using GoogleMobileAds.Api;
 using UnityEngine;
 using UnityEngine.UI;

@@ -21,14 +21,14 @@ namespace UnityEngine {
 		static List<Coroutine> routines = new List<Coroutine> ();
 		static List<Timer> timers = new List<Timer> ();
 		internal static int frameCount;
+		static string pendingLevel;
+		static AsyncOperation pendingAsync;
 
 		class Timer {
 			public float at;
 			public int frame;
 			public Action action;
 		}
-		static string pendingLevel;
-		static AsyncOperation pendingAsync;
 
 		public static void LoadScene (string sceneName) {
 			foreach (GameObject go in objects.ToArray ()) {
@@ -237,7 +237,7 @@ namespace UnityEngine {
 				}
 				if (active && !mb.awoken) {
 					Wake (mb);
-				} else if (mb.enabled) {
+				} else if (mb.awoken && mb.enabled) {
 					Call (mb, active ? "OnEnable" : "OnDisable", null, false);
 				}
 			}
