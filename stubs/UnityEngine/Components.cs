@@ -54,11 +54,7 @@ namespace UnityEngine {
 	}
 
 	public class AudioSource : Behaviour {
-		public AudioClip clip;
-		public int playCount;
-
 		public void Play () {
-			playCount++;
 		}
 
 		public static void PlayClipAtPoint (AudioClip clip, Vector3 position) {
@@ -93,7 +89,6 @@ namespace UnityEngine {
 	}
 
 	public class Collision2D {
-		public GameObject gameObject;
 	}
 
 	public struct AnimatorStateInfo {
