@@ -88,6 +88,12 @@ public static class Host {
 		case "phone":
 			CallStatusBridge.SetCallStatus (int.Parse (rest));
 			break;
+		case "network":
+			Scenes.address = rest == "1" ? Scenes.Loopback : Scenes.Offline;
+			foreach (InternetChecker checker in UnityHost.FindAll<InternetChecker> ()) {
+				checker.address = Scenes.address;
+			}
+			break;
 		case "pause":
 			bool pause = paused = rest == "1";
 			foreach (MonoBehaviour mb in UnityHost.FindAll<MonoBehaviour> ()) {

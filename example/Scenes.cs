@@ -7,6 +7,9 @@ using UnityEngine.UI;
 
 public static class Scenes {
 	public const string Loopback = "127.0.0.1";
+	public const string Offline = "no-network.invalid";
+	// What the network checkers ping: loopback, or while the device is offline a name with no answer.
+	public static string address = Loopback;
 	public static string language = "EN";
 
 	static readonly string[] categories = { "Kedah", "Perlis", "Pulau Pinang", "Perak", "Selangor", "Kuala Lumpur", "Negeri Sembilan", "Melaka", "Johor", "Pahang", "Terengganu", "Kelantan", "Sabah", "Sarawak", "Malaysia" };
@@ -94,7 +97,7 @@ public static class Scenes {
 		Make ("FbSetup").AddComponent<FbSetup> ();
 		Make ("LoadManager").AddComponent<Load> ();
 		GameObject inventory = Make ("Inventory");
-		inventory.AddComponent<InternetChecker> ().address = Loopback;
+		inventory.AddComponent<InternetChecker> ().address = address;
 		inventory.AddComponent<Inventory> ();
 		GameObject music = Make ("Music");
 		music.AddComponent<Music> ();
@@ -107,7 +110,7 @@ public static class Scenes {
 
 	static void MainMenu () {
 		GameObject network = Make ("NetworkManager");
-		network.AddComponent<InternetChecker> ().address = Loopback;
+		network.AddComponent<InternetChecker> ().address = address;
 		NetworkManager networkManager = network.AddComponent<NetworkManager> ();
 		foreach (string name in new[] { "PlayAsGuestButton", "PassPlay", "Increase", "Decrease", "Exit" }) {
 			mainmenu menu = null;

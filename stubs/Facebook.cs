@@ -1,6 +1,7 @@
 // Stand-in for the Android Native Facebook plugin (SPFacebook and its helpers): a plain sign-in
-// service with no network. Init, login and user data answer on the next frame; an app request
-// answers with the friends the host says were picked.
+// service with no network. Init, login and user data answer on the next frame; a login is kept on
+// the device across starts, as the SDK keeps its session; an app request answers with the friends
+// the host says were picked.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -49,6 +50,7 @@ public class FacebookUserInfo {
 }
 
 public class SPFacebook : SA_Singleton<SPFacebook> {
+	const string SessionKey = "SPFacebook.session";
 	public static List<string> pickedFriends = new List<string> ();
 	public static string email;
 	public static List<string> posted = new List<string> ();
@@ -67,6 +69,7 @@ public class SPFacebook : SA_Singleton<SPFacebook> {
 	public void Init () {
 		UnityHost.Later (0, () => {
 			IsInited = true;
+			IsLoggedIn = PlayerPrefs.GetInt (SessionKey) == 1;
 			OnInitCompleteAction ();
 		});
 	}
@@ -74,6 +77,7 @@ public class SPFacebook : SA_Singleton<SPFacebook> {
 	public void Login () {
 		UnityHost.Later (0, () => {
 			IsLoggedIn = true;
+			PlayerPrefs.SetInt (SessionKey, 1);
 			OnAuthCompleteAction (new FBResult ("logged in"));
 		});
 	}
@@ -81,6 +85,7 @@ public class SPFacebook : SA_Singleton<SPFacebook> {
 	public void Logout () {
 		IsLoggedIn = false;
 		userInfo = null;
+		PlayerPrefs.SetInt (SessionKey, 0);
 	}
 
 	public void Reset () {

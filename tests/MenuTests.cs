@@ -35,9 +35,17 @@ public class MenuTests {
 
 	[Fact]
 	public void FacebookLoginRoutesWithTheDeviceId () {
-		using Game game = new Game ().Start ();
-		Assert.Contains ("scene: AvatarScene", game.Do ("click FacebookButton", "wait 0.2", "show"));
-		Assert.Contains ("user Login -> fale", (string)game.Get ("SA_StatusBar", "text"));
+		string prefs;
+		using (Game game = new Game ().Start ()) {
+			prefs = game.Prefs;
+			Assert.Contains ("scene: AvatarScene", game.Do ("click FacebookButton", "wait 0.2", "show"));
+			Assert.Contains ("user Login -> fale", (string)game.Get ("SA_StatusBar", "text"));
+			game.Do ("click Female", "type NameInput Siti", "click OK", "wait 0.1", "click DailyWheel", "land 500");
+		}
+		using (Game again = new Game (prefs)) {
+			Assert.Contains ("scene: CategoryScene", again.Start ().Show ());
+			Assert.Equal ("user Login -> True", again.Get ("SA_StatusBar", "text"));
+		}
 	}
 
 	[Fact]

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using Xunit;
 
 public class ServiceTests {
@@ -32,9 +31,7 @@ public class ServiceTests {
 	public void NoNetworkOpensItsPanelAndCancelsTheShield () {
 		using Game game = new Game ().Returning ().Start ().Play ();
 		dynamic inventory = game.Call ("Inventory", "Instance");
-		dynamic checker = inventory.GetType ().GetField ("internetChecker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue (inventory);
-		checker.address = "no-network.invalid";
-		game.Do ("click Spin", "land part12c", "click BuyShield", "wait 4");
+		game.Do ("network 0", "click Spin", "land part12c", "click BuyShield", "wait 4");
 		Assert.Equal ("shield", inventory.action);
 		Assert.Contains ("activity indicator: on", game.Show ());
 		string shown = game.Do ("wait 2", "show");
