@@ -216,6 +216,9 @@ public class FbSetup : MonoBehaviour
 		tex.ReadPixels(new Rect(0, 0, width, height), 0, 0);
 		tex.Apply();
 		GameManager.Instance ().socialPanel.SetActive (true);
+		if (shareImage != null) {
+			Destroy (shareImage);
+		}
 		shareImage = tex;
 		updatePreview ();
 	}

@@ -70,6 +70,9 @@ public class GoogleMobileAdsManager : MonoBehaviour {
 			interstitial_id = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 		}
 
+		if (this.interstitial != null) {
+			this.interstitial.Destroy ();
+		}
 		// Each call creates a new InterstitialAd and replaces the field, so every ad is loaded
 		// once and needs a fresh request.
 		this.interstitial = new InterstitialAd (interstitial_id);

@@ -48,7 +48,7 @@ public class InternetChecker : MonoBehaviour {
 	IEnumerator CheckConnection()
 	{
 		float startTime = Time.timeSinceLevelLoad;
-		// Only completion is tested, so any finished ping counts as available.
+		// Only an answered ping counts as available; a failed one finishes with time -1.
 		Ping ping = new Ping(address);
 
 		while (true) {
@@ -66,7 +66,7 @@ public class InternetChecker : MonoBehaviour {
 				checkingTrigger = false;
 			}
 
-			if (ping.isDone) {
+			if (ping.isDone && ping.time >= 0) {
 				if (OnInternetCheckerStatus != null)
 					OnInternetCheckerStatus (this, (new InternetCheckerArgs (INTERNET_STATUS.INTERNET_AVAILABLE, "Network available.")));
 				yield break;

@@ -74,9 +74,7 @@ public class Player : MonoBehaviour
 		{
 			if (nameselect.player3_name == String.Empty)
 			{
-				// With bounds 0 and 1 this always yields 0, so a generated third player always
-				// uses the male list and avatars.
-				int player3_avatar = UnityEngine.Random.Range(0, 1);
+				int player3_avatar = UnityEngine.Random.Range(0, 2);
 				allPlayersName[2].text = GenerateName(player3_avatar);
 				allPlayersAvatar[2].sprite = GenerateAvatar(player3_avatar);
 			}

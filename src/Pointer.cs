@@ -240,6 +240,8 @@ public class Pointer : MonoBehaviour
 			{
 				if (!(ShowAlphabets.used.Contains("a") && ShowAlphabets.used.Contains("e") && ShowAlphabets.used.Contains("i") && ShowAlphabets.used.Contains("o") && ShowAlphabets.used.Contains("u")))
 					SetClickable.Enable("BuyVowel");
+				else
+					SetClickable.Disable("BuyVowel");
 			}
 			else
 				SetClickable.Disable("BuyVowel");
@@ -398,6 +400,7 @@ public class Pointer : MonoBehaviour
 				if (Player.currentPlayer > Player.noOfPlayers -1)
 					Player.currentPlayer = 0;
 				
+				CheckIfCanBuyVowel();
 
 				if (Global._EN)
 					GameMaster.text = Player.allPlayersName[Player.previousPlayer].text + " lost a turn! " + Player.allPlayersName[Player.currentPlayer].text + "'s turn";

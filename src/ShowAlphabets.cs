@@ -236,6 +236,7 @@ public class ShowAlphabets : MonoBehaviour {
 	public static void RemoveAlphabet(string textEnter){
 
 		stringCounter = 0;
+		tempTextEnter = string.Empty;
 		while(stringCounter < textEnter.Length){
 
 			Debug.Log ("Temp Text Enter "+tempTextEnter);

@@ -131,11 +131,14 @@ namespace UnityEngine {
 	public class Ping {
 		bool answered;
 		int frame = UnityHost.frameCount;
+		public int time = -1;
 
 		public Ping (string address) {
 			if (IPAddress.TryParse (address, out IPAddress ip) && IPAddress.IsLoopback (ip)) {
 				try {
-					answered = new System.Net.NetworkInformation.Ping ().Send (ip, 1000).Status == System.Net.NetworkInformation.IPStatus.Success;
+					System.Net.NetworkInformation.PingReply reply = new System.Net.NetworkInformation.Ping ().Send (ip, 1000);
+					answered = reply.Status == System.Net.NetworkInformation.IPStatus.Success;
+					time = answered ? (int)reply.RoundtripTime : -1;
 				} catch (Exception e) {
 					Debug.Log ("Ping failed: " + e.Message);
 				}

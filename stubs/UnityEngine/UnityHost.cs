@@ -259,6 +259,10 @@ namespace UnityEngine {
 				return;
 			}
 			GameObject go = obj as GameObject;
+			if (go == null && !(obj is Component)) {
+				obj.destroyed = true;
+				return;
+			}
 			if (go == null) {
 				Component c = (Component)obj;
 				Ending (c);
