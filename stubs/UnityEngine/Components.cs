@@ -129,7 +129,6 @@ namespace UnityEngine {
 	/// the next frame on, as an echo takes time.
 	/// </summary>
 	public class Ping {
-		bool answered;
 		int frame = UnityHost.frameCount;
 		public int time = -1;
 
@@ -137,8 +136,9 @@ namespace UnityEngine {
 			if (IPAddress.TryParse (address, out IPAddress ip) && IPAddress.IsLoopback (ip)) {
 				try {
 					System.Net.NetworkInformation.PingReply reply = new System.Net.NetworkInformation.Ping ().Send (ip, 1000);
-					answered = reply.Status == System.Net.NetworkInformation.IPStatus.Success;
-					time = answered ? (int)reply.RoundtripTime : -1;
+					if (reply.Status == System.Net.NetworkInformation.IPStatus.Success) {
+						time = (int)reply.RoundtripTime;
+					}
 				} catch (Exception e) {
 					Debug.Log ("Ping failed: " + e.Message);
 				}
@@ -146,7 +146,7 @@ namespace UnityEngine {
 		}
 
 		public bool isDone {
-			get { return answered && UnityHost.frameCount > frame; }
+			get { return time >= 0 && UnityHost.frameCount > frame; }
 		}
 	}
 
