@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections;
-using System.Collections.Generic;
 
 /// <summary>
 /// Turn and difficulty state is static, so it survives scene loads until ResetVariable or Start
@@ -18,7 +17,6 @@ public class AI : MonoBehaviour {
 	// Reference from other script
 	public GameUI gameUI;
 	public Animator wheelAnim;
-	private static Dictionary<string, int> sq;
 
 	private static string[] HConsonant = new string[]{"t","n","s","h","r","d","l"};
 	private static string[] MConsonant = new string[]{"c","m","w","f","g","y","p"};

@@ -298,8 +298,6 @@ public class ShowAlphabets : MonoBehaviour {
 			GameUI.gold = currentScore;
 	}
 
-	static Dictionary<string, int> tm;
-
 	/// <summary>
 	/// Handles a guessed letter: reveals its tiles, pays or moves to the next player, refreshes
 	/// which buttons can be used and checks whether the phrase is complete.

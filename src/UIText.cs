@@ -1,12 +1,10 @@
 using UnityEngine;
 using UnityEngine.UI;
-using System.Collections.Generic;
 
 public class UIText : MonoBehaviour {
 
     public string action = "";
     public CreateTiles createTiles;
-    private static Dictionary<string, int> tn;
 
     // Use this for initialization
     void Start() {
