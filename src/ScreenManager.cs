@@ -26,8 +26,8 @@ public class ScreenManager : MonoBehaviour {
 	}
 
 	void IOSAdjustSize(){
-		float width_f = (float)Screen.width;
-		float height_f = (float)Screen.height;
+		float width_f = Screen.width;
+		float height_f = Screen.height;
 		ratio = height_f / width_f;
 
 		Debug.Log ("Screen ratio: "+Screen.height+" "+Screen.width+" "+ ratio.ToString ());
@@ -68,8 +68,8 @@ public class ScreenManager : MonoBehaviour {
 	}
 
 	void AndroidAdjustSize(){
-		float width_f = (float)Screen.width;
-		float height_f = (float)Screen.height;
+		float width_f = Screen.width;
+		float height_f = Screen.height;
 		ratio = height_f / width_f;
 
 		Debug.Log ("Screen ratio: "+Screen.height+" "+Screen.width+" "+ ratio.ToString ());

@@ -61,7 +61,7 @@ public class Solve : MonoBehaviour {
 
 			if(Player.currentPlayer == 0){
 				// Only the human player's gold is saved, stored as a float under "gold".
-				PlayerPrefs.SetFloat("gold",(float)currentScore);
+				PlayerPrefs.SetFloat("gold",currentScore);
 				if (GameManager.Instance().bonusShield) {
 					Inventory.Instance().AddShield(1);
 				}
