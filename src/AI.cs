@@ -170,8 +170,7 @@ public class AI : MonoBehaviour {
 		st = RemoveSame(st, ShowAlphabets.used);
 
 		if (st.Count > 0) {
-			string newString = st [UnityEngine.Random.Range(0, st.Count)].ToString();
-			return newString;
+			return st [UnityEngine.Random.Range(0, st.Count)].ToString();
 		} else {
 			return string.Empty;
 		}

@@ -37,7 +37,7 @@ public class AvatarNavigation : MonoBehaviour {
 	private void LoadCurrentImage () {
 		string str = PlayerPrefs.GetString ("playerAvatar", string.Empty);
 		// An empty value, or one starting with "M", means male; anything else means female.
-		showMale = (str.Equals (string.Empty) || str [0].ToString ().Equals ("M")) ? true : false;
+		showMale = str.Equals (string.Empty) || str [0].ToString ().Equals ("M");
 		if (str.Equals (string.Empty)) {
 			SetCurrentIndex (0);
 		} else {

@@ -42,7 +42,6 @@ public class CallStateBridge : MonoBehaviour {
 	}
 
 	public int CheckCallStatus() {
-		int result = jc.CallStatic<int>("getCallStatus");
-		return result;
+		return jc.CallStatic<int>("getCallStatus");
 	}
 }

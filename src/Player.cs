@@ -153,8 +153,7 @@ public class Player : MonoBehaviour
 		}
 
 		
-		string names = txt.text;
-		var lines = names.Split(new char[] { '\n' });
+		var lines = txt.text.Split(new char[] { '\n' });
 		return lines[UnityEngine.Random.Range(0, lines.Length)].Trim();
 	}
 	

@@ -254,7 +254,6 @@ public class Pointer : MonoBehaviour
 	/// </summary>
 	private void AfterTurn()
 	{
-		ArrayList allConsonants = ShowAlphabets.used;
 		string[] consonants = ShowAlphabets.consonants;
 		string[] vowels = ShowAlphabets.vowels;
 
@@ -488,7 +487,7 @@ public class Pointer : MonoBehaviour
 		GameUI.SaveGoldData();
 		
 		//these are OK for all cases
-		foreach (string i in allConsonants)
+		foreach (string i in ShowAlphabets.used)
 		{
 			SetClickable.Disable(i);
 		}

@@ -351,8 +351,6 @@ public class ShowAlphabets : MonoBehaviour {
 			SetClickable.Disable ("BuyVowel");
 		}
 
-		int index = Player.currentPlayer;
-		
 		if(name == "a" || name == "e" || name == "i" || name == "o" || name == "u"){
 			if (int.Parse (Player.allPlayersScore [Player.currentPlayer].text, System.Globalization.NumberStyles.AllowThousands) >= 250 && vowel_counter < CreateTiles.word_vol.Count) {
 				if (Global._EN) {
