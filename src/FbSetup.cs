@@ -14,7 +14,7 @@ public class FbSetup : MonoBehaviour
 	public static event RefreshAction OnRefreshed;
 
 
-	private static bool IsAuntificated = false;
+	private static bool IsAuthenticated = false;
 
 	private static bool IsUserInfoLoaded = false;
 	
@@ -68,7 +68,7 @@ public class FbSetup : MonoBehaviour
 	private  void OnInit() {
 		// Picks the entry scene: a restored login goes to "FBLogin", otherwise to "PlayAsGuest".
 		if(SA_Singleton<SPFacebook>.instance.IsLoggedIn) {
-			IsAuntificated = true;
+			IsAuthenticated = true;
 			SA_StatusBar.text = "user Login -> True";
 			Load.Instance().CheckLoadScene("FBLogin");
 		}
@@ -128,7 +128,7 @@ public class FbSetup : MonoBehaviour
 	private void OnAuth(FBResult result) {
 		if(SA_Singleton<SPFacebook>.instance.IsLoggedIn) 
 		{
-			IsAuntificated = true;
+			IsAuthenticated = true;
 			// After a successful login, finishes the action Connect recorded.
 			switch(action)
 			{
@@ -159,8 +159,8 @@ public class FbSetup : MonoBehaviour
 	public void Connect(string act)
 	{
 		action = act;
-		Debug.Log ("Auntificated " + IsAuntificated);
-		if (!IsAuntificated) {
+		Debug.Log ("Authenticated " + IsAuthenticated);
+		if (!IsAuthenticated) {
 			
 			SA_Singleton<SPFacebook>.instance.Login ();
 			
@@ -195,7 +195,7 @@ public class FbSetup : MonoBehaviour
 			return;
 		}
 		IsUserInfoLoaded = false;
-		IsAuntificated  = false;
+		IsAuthenticated  = false;
 		
 		SA_Singleton<SPFacebook>.instance.Logout();
 	}

@@ -64,7 +64,7 @@ public class GoogleMobileAdsManager : MonoBehaviour {
 			
 		} else if (Global._DE) {	// Germany
 			interstitial_id = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-		} else if(Global._IN) {		// India
+		} else if(Global._IN) {		// Indonesia
 			interstitial_id = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 		} else {		// Malay
 			interstitial_id = "YOUR_INTERSTITIAL_AD_UNIT_ID";
@@ -107,7 +107,7 @@ public class GoogleMobileAdsManager : MonoBehaviour {
 			
 		} else if (Global._DE) {	// Germany
 			interstitial_id_cat = "YOUR_CATEGORY_INTERSTITIAL_AD_UNIT_ID";
-		} else if(Global._IN) {		// India
+		} else if(Global._IN) {		// Indonesia
 			interstitial_id_cat = "YOUR_CATEGORY_INTERSTITIAL_AD_UNIT_ID";
 		} else {		// Malay
 			interstitial_id_cat = "YOUR_CATEGORY_INTERSTITIAL_AD_UNIT_ID";

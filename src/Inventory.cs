@@ -88,12 +88,12 @@ public class Inventory : MonoBehaviour {
 		}
 	}
 	
-	public void InitPurchase(string items)
+	public void InitPurchase(string itemId)
 	{
 		if (!Inventory.Instance().iapPress) {
 			Inventory.Instance ().iapPress = true;
 			Inventory.Instance().internetChecker.checkInternetConnectivity();
-			item = items;
+			item = itemId;
 		}
 	}
 	
