@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using System.Collections;
 
 /// <summary>
 /// Reads the wheel segment under the pointer once the wheel stops and turns it into a score or a
